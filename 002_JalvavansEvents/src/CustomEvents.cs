@@ -30,4 +30,55 @@ namespace Jalvavans.Events
 	/// Represents the method that will handle a Packet event.
 	/// </summary>
 	public delegate void PacketEventHandler(object sender, PacketEventArgs e);
+
+	/// <summary>
+	/// Event Data for the Attach Event. The attached device is the sender.
+	/// </summary>
+	public class AttachEventArgs : EventArgs
+	{
+		internal AttachEventArgs()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Represents the method that will handle an Attach event.
+	/// </summary>
+	public delegate void AttachEventHandler(object sender, AttachEventArgs e);
+
+	/// <summary>
+	/// Event Data for the Detach Event. The detached device is the sender.
+	/// </summary>
+	public class DetachEventArgs : EventArgs
+	{
+		internal DetachEventArgs()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Represents the method that will handle a Detach event.
+	/// </summary>
+	public delegate void DetachEventHandler(object sender, DetachEventArgs e);
+
+	/// <summary>
+	/// Event Data for the Tag and TagLost Events.
+	/// </summary>
+	public class TagEventArgs : EventArgs
+	{
+		/// <summary>
+		/// The tag's text.
+		/// </summary>
+		public readonly string Tag;
+
+		internal TagEventArgs(string Tag)
+		{
+			this.Tag = Tag;
+		}
+	}
+
+	/// <summary>
+	/// Represents the method that will handle a Tag or TagLost event.
+	/// </summary>
+	public delegate void TagEventHandler(object sender, TagEventArgs e);
 }
