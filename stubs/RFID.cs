@@ -22,23 +22,18 @@ namespace Jalvavans
 		/// </summary>
 		public readonly Outputs outputs = new Outputs();
 
-		private bool antenna;
-		private bool led;
-
 		public string Name { get { return "RFID Reader Stand-in"; } }
 		public int SerialNumber { get { return 10001; } }
 		public int Version { get { return 100; } }
 
 		public bool Antenna
 		{
-			get { return antenna; }
-			set { antenna = value; Console.WriteLine("Antenna: " + value); }
+			set { Console.WriteLine("Antenna: " + value); }
 		}
 
 		public bool LED
 		{
-			get { return led; }
-			set { led = value; Console.WriteLine("LED: " + value); }
+			set { Console.WriteLine("LED: " + value); }
 		}
 
 		/// <summary>
@@ -59,9 +54,10 @@ namespace Jalvavans
 			string line;
 			while ((line = Console.In.ReadLine()) != null)
 			{
-				if (line.Trim().Length > 0)
+				line = line.Trim();
+				if (line.Length > 0)
 				{
-					tag = line.Trim();
+					tag = line;
 					if (Tag != null)
 						Tag(this, new TagEventArgs(tag));
 				}
@@ -87,7 +83,6 @@ namespace Jalvavans
 
 			public bool this[int index]
 			{
-				get { return states[index]; }
 				set { states[index] = value; Console.WriteLine("Output " + index + ": " + value); }
 			}
 		}
