@@ -1,6 +1,7 @@
 // Stand-in for the RFID reader device, whose reader and driver can't be had here.
 // Tags are typed on standard input, a line each: a blank line loses the tag in range and the end
-// of input detaches the reader. Each setting written to the device is printed on standard output.
+// of input detaches the reader; after close() no event is raised. Each setting written to the device
+// is printed on standard output.
 using System;
 using System.Threading;
 using Jalvavans.Events;
@@ -26,6 +27,8 @@ namespace Jalvavans
 		public int SerialNumber { get { return 10001; } }
 		public int Version { get { return 100; } }
 
+		private volatile bool closed;
+
 		public bool Antenna
 		{
 			set { Console.WriteLine("Antenna: " + value); }
@@ -46,13 +49,21 @@ namespace Jalvavans
 			thread.Start();
 		}
 
+		/// <summary>
+		/// Closes the device; the library thread raises no event after it.
+		/// </summary>
+		public void close()
+		{
+			closed = true;
+		}
+
 		private void read()
 		{
 			if (Attach != null)
 				Attach(this, new AttachEventArgs());
 			string tag = null;
 			string line;
-			while ((line = Console.In.ReadLine()) != null)
+			while ((line = Console.In.ReadLine()) != null && !closed)
 			{
 				line = line.Trim();
 				if (line.Length > 0)
@@ -68,7 +79,7 @@ namespace Jalvavans
 					tag = null;
 				}
 			}
-			if (Detach != null)
+			if (Detach != null && !closed)
 				Detach(this, new DetachEventArgs());
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Jalvavans.Events;
 using RFID_Controller;
@@ -30,6 +31,8 @@ namespace Tests
 		public void Dispose()
 		{
 			input.Lines.CompleteAdding();
+			if (form.IsDisposed)
+				return;
 			WaitFor("attachedLabel", "Not Attached");
 			form.Close();
 		}
@@ -54,6 +57,15 @@ namespace Tests
 			WaitFor("tagTextBox", "44AA0F");
 			input.Lines.Add("");
 			WaitFor("tagTextBox", "");
+
+			Exception thrown = null;
+			AppDomain.CurrentDomain.UnhandledException += (sender, e) => thrown = (Exception)e.ExceptionObject;
+			form.Close();
+			input.Lines.Add("0102ABCD");
+			while (input.Lines.Count > 0)
+				Thread.Sleep(10);
+			Thread.Sleep(500);
+			Assert.Null(thrown);
 		}
 
 		[Fact]

@@ -139,6 +139,7 @@ namespace RFID_Controller
 			this.Name = "Form1";
 			this.Text = "Form1";
 			this.Load += new System.EventHandler(this.Form1_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
 			this.ResumeLayout(false);
 		}
 		public Form1()
@@ -160,6 +161,18 @@ namespace RFID_Controller
 
 			//Open the RFID object for device connections
 			rfid.open();
+		}
+
+		private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			//Unhook the event handlers, so no event reaches the closed form
+			rfid.Attach -= new Jalvavans.Events.AttachEventHandler(rfid_Attach);
+			rfid.Detach -= new Jalvavans.Events.DetachEventHandler(rfid_Detach);
+			rfid.Tag -= new Jalvavans.Events.TagEventHandler(rfid_Tag);
+			rfid.TagLost -= new Jalvavans.Events.TagEventHandler(rfid_TagLost);
+
+			//Close the RFID object's device connections
+			rfid.close();
 		}
 
 		//Event Handlers
