@@ -91,7 +91,7 @@ namespace RFID_Controller
 			this.ledCheckBox.Size = new System.Drawing.Size(67, 17);
 			this.ledCheckBox.TabIndex = 14;
 			this.ledCheckBox.Text = "LED";
-			this.ledCheckBox.Click += new System.EventHandler(this.ledCheckBox_CheckedChanged);
+			this.ledCheckBox.Click += new System.EventHandler(this.ledCheckBox_Click);
 			// 
 			// output0CheckBox
 			// 
@@ -100,7 +100,7 @@ namespace RFID_Controller
 			this.output0CheckBox.Size = new System.Drawing.Size(94, 17);
 			this.output0CheckBox.TabIndex = 11;
 			this.output0CheckBox.Text = "Output 0";
-			this.output0CheckBox.Click += new System.EventHandler(this.output0CheckBox_CheckedChanged);
+			this.output0CheckBox.Click += new System.EventHandler(this.output0CheckBox_Click);
 			// 
 			// output1CheckBox
 			// 
@@ -109,7 +109,7 @@ namespace RFID_Controller
 			this.output1CheckBox.Size = new System.Drawing.Size(85, 20);
 			this.output1CheckBox.TabIndex = 9;
 			this.output1CheckBox.Text = "Output 1";
-			this.output1CheckBox.Click += new System.EventHandler(this.output1CheckBox_CheckedChanged);
+			this.output1CheckBox.Click += new System.EventHandler(this.output1CheckBox_Click);
 			// 
 			// antennaCheckBox
 			// 
@@ -118,7 +118,7 @@ namespace RFID_Controller
 			this.antennaCheckBox.Size = new System.Drawing.Size(94, 17);
 			this.antennaCheckBox.TabIndex = 7;
 			this.antennaCheckBox.Text = "Antenna";
-			this.antennaCheckBox.Click += new System.EventHandler(this.antennaCheckBox_CheckedChanged);
+			this.antennaCheckBox.Click += new System.EventHandler(this.antennaCheckBox_Click);
 			// 
 			// Form1
 			// 
@@ -233,7 +233,7 @@ namespace RFID_Controller
 		}
 
 		//Display events
-		private void antennaCheckBox_CheckedChanged(object sender, EventArgs e)
+		private void antennaCheckBox_Click(object sender, EventArgs e)
 		{
 			//switch state
 			rfid.Antenna = antennaCheckBox.Checked;
@@ -243,18 +243,18 @@ namespace RFID_Controller
 		/// These handlers are wired to Click, not CheckedChanged, so only user clicks write to the
 		/// device. Setting Checked in code does not raise Click.
 		/// </summary>
-		private void ledCheckBox_CheckedChanged(object sender, EventArgs e)
+		private void ledCheckBox_Click(object sender, EventArgs e)
 		{
 			//switch state
 			rfid.LED = ledCheckBox.Checked;
 		}
 
-		private void output0CheckBox_CheckedChanged(object sender, EventArgs e)
+		private void output0CheckBox_Click(object sender, EventArgs e)
 		{
 			rfid.outputs[0] = output0CheckBox.Checked;
 		}
 
-		private void output1CheckBox_CheckedChanged(object sender, EventArgs e)
+		private void output1CheckBox_Click(object sender, EventArgs e)
 		{
 			// Index 1 assumes the device reports at least two outputs.
 			rfid.outputs[1] = output1CheckBox.Checked;
