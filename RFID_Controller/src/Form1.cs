@@ -12,7 +12,7 @@ namespace RFID_Controller
 		private Label serialLabel;
 		private Label attachedLabel;
 		private TextBox tagTextBox;
-		private Label label1;
+		private Label tagLabel;
 		private CheckBox ledCheckBox;
 		private CheckBox output0CheckBox;
 		private CheckBox output1CheckBox;
@@ -35,7 +35,7 @@ namespace RFID_Controller
 			this.serialLabel = new System.Windows.Forms.Label();
 			this.attachedLabel = new System.Windows.Forms.Label();
 			this.tagTextBox = new System.Windows.Forms.TextBox();
-			this.label1 = new System.Windows.Forms.Label();
+			this.tagLabel = new System.Windows.Forms.Label();
 			this.ledCheckBox = new System.Windows.Forms.CheckBox();
 			this.output0CheckBox = new System.Windows.Forms.CheckBox();
 			this.output1CheckBox = new System.Windows.Forms.CheckBox();
@@ -77,12 +77,12 @@ namespace RFID_Controller
 			this.tagTextBox.Size = new System.Drawing.Size(168, 23);
 			this.tagTextBox.TabIndex = 15;
 			// 
-			// label1
+			// tagLabel
 			// 
-			this.label1.Location = new System.Drawing.Point(112, 71);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(32, 13);
-			this.label1.Text = "TAG:";
+			this.tagLabel.Location = new System.Drawing.Point(112, 71);
+			this.tagLabel.Name = "tagLabel";
+			this.tagLabel.Size = new System.Drawing.Size(32, 13);
+			this.tagLabel.Text = "TAG:";
 			// 
 			// ledCheckBox
 			// 
@@ -131,7 +131,7 @@ namespace RFID_Controller
 			this.Controls.Add(this.serialLabel);
 			this.Controls.Add(this.attachedLabel);
 			this.Controls.Add(this.tagTextBox);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.tagLabel);
 			this.Controls.Add(this.ledCheckBox);
 			this.Controls.Add(this.output0CheckBox);
 			this.Controls.Add(this.output1CheckBox);
