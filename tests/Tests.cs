@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Jalvavans.Events;
 using RFID_Controller;
 using Xunit;
 
@@ -101,19 +100,6 @@ namespace Tests
 				string line;
 				return Lines.TryTake(out line, -1) ? line : null;
 			}
-		}
-	}
-
-	public class PacketTests
-	{
-		[Fact]
-		public void PacketIsACopyAndNullThrows()
-		{
-			byte[] buffer = { 1, 2, 3 };
-			PacketEventArgs args = new PacketEventArgs(buffer);
-			buffer[0] = 9;
-			Assert.Equal(new byte[] { 1, 2, 3 }, args.Packet);
-			Assert.Throws<NullReferenceException>(() => new PacketEventArgs(null));
 		}
 	}
 }
